@@ -1,11 +1,10 @@
 #:project ../src/source/TrapDamage/Source/TrapDamage.csproj
-using AddExtraEffect;
 using RimWorld;
 using TrapDamage;
 using TrapDamager;
 using Verse;
-Building_WeirdTrap trap = new Building_WeirdTrap { def = new Buildings_Security { TriggerChance = 1, numberOfHits = 2, statBases = { [StatDefOf.TrapMeleeDamage] = 10 }, extraEffect = new ExtraEffect { hediffDef = new HediffDef() } }, Faction = new Faction() };
-Map map = new Map();
+Building_WeirdTrap trap = new() { def = new Buildings_Security { TriggerChance = 1, numberOfHits = 2, statBases = { [StatDefOf.TrapMeleeDamage] = 10 }, extraEffect = new() { hediffDef = new() } }, Faction = new() };
+Map map = new();
 foreach (Thing thing in new Thing[] { trap, new Pawn(), new Pawn { Faction = trap.Faction } })
 {
 	thing.SpawnSetup(map, false);
@@ -13,5 +12,5 @@ foreach (Thing thing in new Thing[] { trap, new Pawn(), new Pawn { Faction = tra
 trap.Tick();
 foreach (Pawn pawn in map.OfType<Pawn>())
 {
-	Console.WriteLine((pawn.Faction == null ? "raider:" : "colonist:") + string.Concat(pawn.health.hediffSet.Select(h => (h.def == null ? " injury " : " extra hediff ") + h.Severity)) + $"; path costs {trap.PathFindCostFor(pawn)}/{trap.PathWalkCostFor(pawn)}");
+	Console.WriteLine((pawn.Faction == null ? "raider:" : "colonist:") + string.Concat(pawn.health.hediffSet.Select(h => (h.def == null ? " injury " : " extra ") + h.Severity)) + $"; path costs {trap.PathFindCostFor(pawn)}/{trap.PathWalkCostFor(pawn)}");
 }

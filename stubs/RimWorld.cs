@@ -11,36 +11,25 @@ namespace Verse
 	public class Def { }
 	public class ThingDef : Def
 	{
-		public Dictionary<Def, float> statBases = new Dictionary<Def, float>();
+		public Dictionary<Def, float> statBases = new();
 	}
 	public class DamageDef : Def { }
 	public class HediffDef : Def { }
 	public class RulePackDef : Def { }
-	public struct FloatRange
+	public struct FloatRange(float min, float max)
 	{
-		public float min, max;
-		public FloatRange(float min, float max)
-		{
-			this.min = min;
-			this.max = max;
-		}
+		public float min = min, max = max;
 		public float RandomInRange => min + (max - min) * Rand.Value;
 	}
 	public static class Rand
 	{
-		static System.Random random = new System.Random();
+		static System.Random random = new();
 		public static float Value => (float)random.NextDouble();
 		public static bool Chance(float chance) => Value < chance;
 	}
-	public struct IntVec3
-	{
-		public int x, z;
-	}
+	public struct IntVec3 { }
 	public class Map : List<Thing> { }
-	public class TargetInfo
-	{
-		public TargetInfo(IntVec3 cell, Map map) { }
-	}
+	public class TargetInfo(IntVec3 cell, Map map) { }
 	public class Thing
 	{
 		public ThingDef def;
@@ -60,22 +49,22 @@ namespace Verse
 	public class Pawn : Thing
 	{
 		public bool Downed;
-		public RaceProperties RaceProps = new RaceProperties();
-		public Pawn_HealthTracker health = new Pawn_HealthTracker();
+		public RaceProperties RaceProps = new();
+		public Pawn_HealthTracker health = new();
 		public DamageWorker.DamageResult TakeDamage(DamageInfo dinfo)
 		{
-			health.AddHediff(new Hediff { Severity = dinfo.Amount });
+			health.AddHediff(new() { Severity = dinfo.Amount });
 			return default;
 		}
 	}
 	public class Pawn_HealthTracker
 	{
-		public HediffSet hediffSet = new HediffSet();
+		public HediffSet hediffSet = new();
 		public void AddHediff(Hediff hediff) => hediffSet.Add(hediff);
 	}
 	public class HediffSet : List<Hediff>
 	{
-		public bool HasHediff(HediffDef def) => GetFirstHediffOfDef(def) != null;
+		public bool HasHediff(HediffDef def) => Exists(h => h.def == def);
 		public Hediff GetFirstHediffOfDef(HediffDef def) => Find(h => h.def == def);
 		public BodyPartRecord GetRandomNotMissingPart(DamageDef damDef, BodyPartHeight height) => null;
 	}
@@ -86,17 +75,13 @@ namespace Verse
 	}
 	public static class HediffMaker
 	{
-		public static Hediff MakeHediff(HediffDef def, Pawn pawn) => new Hediff { def = def };
+		public static Hediff MakeHediff(HediffDef def, Pawn pawn) => new() { def = def };
 	}
 	public class BodyPartRecord { }
 	public enum BodyPartHeight { Bottom }
-	public class DamageInfo
+	public class DamageInfo(DamageDef def, float amount, float armorPenetration, float angle, Thing instigator, BodyPartRecord hitPart)
 	{
-		public float Amount;
-		public DamageInfo(DamageDef def, float amount, float armorPenetration, float angle, Thing instigator, BodyPartRecord hitPart)
-		{
-			Amount = amount;
-		}
+		public float Amount = amount;
 	}
 	public class DamageWorker
 	{
@@ -105,13 +90,10 @@ namespace Verse
 			public void AssociateWithLog(BattleLogEntry_DamageTaken log) { }
 		}
 	}
-	public class BattleLogEntry_DamageTaken
-	{
-		public BattleLogEntry_DamageTaken(Pawn recipient, RulePackDef rulePack) { }
-	}
+	public class BattleLogEntry_DamageTaken(Pawn recipient, RulePackDef rulePack) { }
 	public static class Find
 	{
-		public static List<BattleLogEntry_DamageTaken> BattleLog = new List<BattleLogEntry_DamageTaken>();
+		public static List<BattleLogEntry_DamageTaken> BattleLog = new();
 	}
 }
 namespace Verse.Sound
@@ -126,23 +108,23 @@ namespace RimWorld
 	public class Faction { }
 	public static class DamageDefOf
 	{
-		public static DamageDef Scratch = new DamageDef();
+		public static DamageDef Scratch = new();
 	}
 	public static class RulePackDefOf
 	{
-		public static RulePackDef DamageEvent_TrapSpike = new RulePackDef();
+		public static RulePackDef DamageEvent_TrapSpike = new();
 	}
 	public static class StatDefOf
 	{
-		public static Def TrapMeleeDamage = new Def();
+		public static Def TrapMeleeDamage = new();
 	}
 	public static class SoundDefOf
 	{
-		public static Def TrapSpring = new Def();
+		public static Def TrapSpring = new();
 	}
 	public static class FleshTypeDefOf
 	{
-		public static Def Mechanoid = new Def();
+		public static Def Mechanoid = new();
 	}
 	public static class StatExtension
 	{
@@ -150,7 +132,7 @@ namespace RimWorld
 	}
 	public abstract class Building_TrapDamager : Thing
 	{
-		protected bool KnowsOfTrap(Pawn pawn) => pawn.Faction != null && pawn.Faction == Faction;
+		protected bool KnowsOfTrap(Pawn pawn) => pawn.Faction == Faction;
 		protected abstract float SpringChance(Pawn pawn);
 		protected abstract void SpringSub(Pawn pawn);
 		public virtual ushort PathFindCostFor(Pawn pawn) => (ushort)(KnowsOfTrap(pawn) ? 800 : 0);
@@ -159,7 +141,7 @@ namespace RimWorld
 		{
 			foreach (Thing thing in Map)
 			{
-				if (thing is Pawn pawn && pawn.Position.Equals(Position) && Rand.Chance(SpringChance(pawn)))
+				if (thing is Pawn pawn && Rand.Chance(SpringChance(pawn)))
 				{
 					SpringSub(pawn);
 				}

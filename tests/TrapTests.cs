@@ -1,4 +1,3 @@
-using AddExtraEffect;
 using RimWorld;
 using TrapDamage;
 using TrapDamager;
@@ -11,20 +10,20 @@ public class TrapTests
 	[InlineData(1)]
 	public void TickSpringsOnPawnsOnItsCell(int knownTriggerChance)
 	{
-		Building_WeirdTrap trap = new Building_WeirdTrap { def = new Buildings_Security { TriggerChance = 1, knownTriggerChance = knownTriggerChance, numberOfHits = 2, damageMultiplierRange = new FloatRange(2, 2), statBases = { [StatDefOf.TrapMeleeDamage] = 5 }, extraEffect = new ExtraEffect { hediffDef = new HediffDef(), ignoreMechanoids = true } }, Faction = new Faction() };
-		Pawn pawn = new Pawn(), mechanoid = new Pawn { RaceProps = { FleshType = FleshTypeDefOf.Mechanoid } }, downed = new Pawn { Downed = true }, colonist = new Pawn { Faction = trap.Faction };
-		Map map = new Map();
-		foreach (Thing thing in new Thing[] { trap, pawn, mechanoid, downed, colonist })
+		Building_WeirdTrap trap = new() { def = new Buildings_Security { TriggerChance = 1, knownTriggerChance = knownTriggerChance, numberOfHits = 2, damageMultiplierRange = new(2, 2), statBases = { [StatDefOf.TrapMeleeDamage] = 5 }, extraEffect = new() { hediffDef = new(), ignoreMechanoids = true } }, Faction = new() };
+		Pawn stranger = new(), colonist = new() { Faction = trap.Faction };
+		Pawn[] pawns = { stranger, new() { RaceProps = { FleshType = FleshTypeDefOf.Mechanoid } }, new() { Downed = true }, colonist };
+		Map map = new();
+		trap.SpawnSetup(map, false);
+		foreach (Pawn pawn in pawns)
 		{
-			thing.SpawnSetup(map, false);
+			pawn.SpawnSetup(map, false);
 		}
-		int logged = Find.BattleLog.Count;
+		Find.BattleLog.Clear();
 		trap.Tick();
-		Assert.Equal(new[] { 10f, 2f, 10f }, pawn.health.hediffSet.ConvertAll(h => h.Severity));
-		Assert.Equal(2, mechanoid.health.hediffSet.Count);
-		Assert.Empty(downed.health.hediffSet);
-		Assert.Equal(3 * knownTriggerChance, colonist.health.hediffSet.Count);
-		Assert.Equal(knownTriggerChance > 0, trap.PathFindCostFor(colonist) > 0 && trap.PathWalkCostFor(colonist) > 0);
-		Assert.Equal(logged + 2 + knownTriggerChance, Find.BattleLog.Count);
+		Assert.Equal(new[] { 10f, 2f, 10f }, stranger.health.hediffSet.ConvertAll(h => h.Severity));
+		Assert.Equal(new[] { 3, 2, 0, 3 * knownTriggerChance }, System.Array.ConvertAll(pawns, pawn => pawn.health.hediffSet.Count));
+		Assert.Equal(2 + knownTriggerChance, Find.BattleLog.Count);
+		Assert.All(new[] { trap.PathFindCostFor(colonist), trap.PathWalkCostFor(colonist) }, cost => Assert.Equal(knownTriggerChance > 0, cost > 0));
 	}
 }
