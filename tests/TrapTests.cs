@@ -8,7 +8,7 @@ public class TrapTests
 	[Theory]
 	[InlineData(0)]
 	[InlineData(1)]
-	public void TickSpringsOnPawnsOnItsCell(int knownTriggerChance)
+	public void TickSpringsOnSpawnedPawns(int knownTriggerChance)
 	{
 		Building_WeirdTrap trap = new() { def = new Buildings_Security { TriggerChance = 1, knownTriggerChance = knownTriggerChance, numberOfHits = 2, damageMultiplierRange = new(2, 2), statBases = { [StatDefOf.TrapMeleeDamage] = 5 }, extraEffect = new() { hediffDef = new(), ignoreMechanoids = true } }, Faction = new() };
 		Pawn stranger = new(), colonist = new() { Faction = trap.Faction };
