@@ -1,4 +1,4 @@
-// A plain stand-in for the game RimWorld: only what the mod calls.
+// A plain stand-in for the game RimWorld.
 using System.Collections.Generic;
 using RimWorld;
 using Verse;
@@ -13,12 +13,14 @@ namespace Verse
 	{
 		public Dictionary<Def, float> statBases = new();
 	}
-	public class DamageDef : Def { }
+	public class DamageDef : Def
+	{
+		public HediffDef hediff;
+	}
 	public class HediffDef : Def { }
 	public class RulePackDef : Def { }
 	public struct FloatRange(float min, float max)
 	{
-		public float min = min, max = max;
 		public float RandomInRange => min + (max - min) * Rand.Value;
 	}
 	public static class Rand
@@ -53,7 +55,7 @@ namespace Verse
 		public Pawn_HealthTracker health = new();
 		public DamageWorker.DamageResult TakeDamage(DamageInfo dinfo)
 		{
-			health.AddHediff(new() { Severity = dinfo.Amount });
+			health.AddHediff(new() { def = dinfo.Def.hediff, Severity = dinfo.Amount });
 			return default;
 		}
 	}
@@ -81,6 +83,7 @@ namespace Verse
 	public enum BodyPartHeight { Bottom }
 	public class DamageInfo(DamageDef def, float amount, float armorPenetration, float angle, Thing instigator, BodyPartRecord hitPart)
 	{
+		public DamageDef Def = def;
 		public float Amount = amount;
 	}
 	public class DamageWorker

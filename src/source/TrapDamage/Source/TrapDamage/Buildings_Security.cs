@@ -7,8 +7,8 @@ namespace TrapDamage
 	{
 		public float knownTriggerChance = 0;
         public ExtraEffect extraEffect;
-        public DamageDef damageDef = DamageDefOf.Scratch;
-		public RulePackDef rulePack = RulePackDefOf.DamageEvent_TrapSpike;
+        public DamageDef damageDef;
+		public RulePackDef rulePack;
 		public float TriggerChance = 0.5f;
 		public float chancePerHit = 1f;
 		public int numberOfHits = 1;

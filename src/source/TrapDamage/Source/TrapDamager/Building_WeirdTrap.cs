@@ -57,12 +57,12 @@ namespace TrapDamager
 				if (Rand.Chance(Def.chancePerHit))
 				{
 					float amount = num * Def.damageMultiplierRange.RandomInRange;
-					BodyPartRecord bodyPartRecord = pawn.health.hediffSet.GetRandomNotMissingPart(Def.damageDef, BodyPartHeight.Bottom);
-					DamageInfo dinfo = new DamageInfo(Def.damageDef, amount, amount * Def.armorPenetrationRatio, -1f, this, bodyPartRecord);
+					BodyPartRecord bodyPartRecord = pawn.health.hediffSet.GetRandomNotMissingPart(Def.damageDef ?? DamageDefOf.Scratch, BodyPartHeight.Bottom);
+					DamageInfo dinfo = new DamageInfo(Def.damageDef ?? DamageDefOf.Scratch, amount, amount * Def.armorPenetrationRatio, -1f, this, bodyPartRecord);
 					DamageWorker.DamageResult damageResult = pawn.TakeDamage(dinfo);
 					if (flag)
 					{
-						BattleLogEntry_DamageTaken battleLogEntry_DamageTaken = new BattleLogEntry_DamageTaken(pawn, Def.rulePack);
+						BattleLogEntry_DamageTaken battleLogEntry_DamageTaken = new BattleLogEntry_DamageTaken(pawn, Def.rulePack ?? RulePackDefOf.DamageEvent_TrapSpike);
 						Find.BattleLog.Add(battleLogEntry_DamageTaken);
 						damageResult.AssociateWithLog(battleLogEntry_DamageTaken);
 						flag = false;
