@@ -45,27 +45,27 @@ namespace TrapDamager
 		}
 		protected override void SpringSub(Pawn pawn)
 		{
-			float num = this.GetStatValue(StatDefOf.TrapMeleeDamage);
+			float damage = this.GetStatValue(StatDefOf.TrapMeleeDamage);
 			SoundDefOf.TrapSpring.PlayOneShot(new TargetInfo(base.Position, base.Map));
 			if (pawn == null || pawn.Downed)
 			{
 				return;
 			}
-			bool flag = true;
+			bool firstHit = true;
 			for (int i = 0; i < Def.numberOfHits; i++)
 			{
 				if (Rand.Chance(Def.chancePerHit))
 				{
-					float amount = num * Def.damageMultiplierRange.RandomInRange;
+					float amount = damage * Def.damageMultiplierRange.RandomInRange;
 					BodyPartRecord bodyPartRecord = pawn.health.hediffSet.GetRandomNotMissingPart(Def.damageDef ?? DamageDefOf.Scratch, BodyPartHeight.Bottom);
 					DamageInfo dinfo = new DamageInfo(Def.damageDef ?? DamageDefOf.Scratch, amount, amount * Def.armorPenetrationRatio, -1f, this, bodyPartRecord);
 					DamageWorker.DamageResult damageResult = pawn.TakeDamage(dinfo);
-					if (flag)
+					if (firstHit)
 					{
-						BattleLogEntry_DamageTaken battleLogEntry_DamageTaken = new BattleLogEntry_DamageTaken(pawn, Def.rulePack ?? RulePackDefOf.DamageEvent_TrapSpike);
-						Find.BattleLog.Add(battleLogEntry_DamageTaken);
-						damageResult.AssociateWithLog(battleLogEntry_DamageTaken);
-						flag = false;
+						BattleLogEntry_DamageTaken logEntry = new BattleLogEntry_DamageTaken(pawn, Def.rulePack ?? RulePackDefOf.DamageEvent_TrapSpike);
+						Find.BattleLog.Add(logEntry);
+						damageResult.AssociateWithLog(logEntry);
+						firstHit = false;
 					}
 					if (hasExtraEffects)
 					{
