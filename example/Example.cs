@@ -9,5 +9,5 @@ Array.ForEach(new Thing[] { trap, new Pawn(), new Pawn { Faction = trap.Faction 
 trap.Tick();
 foreach (Pawn pawn in map.OfType<Pawn>())
 {
-	Console.WriteLine((pawn.Faction == null ? "raider:" : "colonist:") + string.Concat(pawn.health.hediffSet.Select(h => " " + h.Severity)) + $"; path costs {trap.PathFindCostFor(pawn)}/{trap.PathWalkCostFor(pawn)}");
+	Console.WriteLine((pawn.Faction == null ? "raider:" : "colonist:") + string.Concat(pawn.health.hediffSet.Select(h => (h.def == null ? " injury " : " extra ") + h.Severity)) + $"; path costs {trap.PathFindCostFor(pawn)}/{trap.PathWalkCostFor(pawn)}");
 }
